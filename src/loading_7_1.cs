@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+using System.Collections;
+
+/// <summary>
+/// Loading screen that waits LoadTime seconds, then opens the PlayAll_7_1 scene.
+/// </summary>
+public class loading_7_1 : MonoBehaviour 
+{
+    public bool isC1Loading;
+    public float LoadTime =3;
+
+    IEnumerator Start_Loading () 
+    {    
+        yield return new WaitForSeconds(LoadTime);        
+        SceneManager.LoadScene ("PlayAll_7_1");         
+    }
+
+	// Use this for initialization
+	void Start () 
+	{
+        StartCoroutine(Start_Loading()); 
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+	}
+}
