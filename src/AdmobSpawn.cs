@@ -12,6 +12,7 @@ public class AdmobSpawn : MonoBehaviour
     public GameObject spawn_Admob;
     public void Button_AdmobSpawn () 
     {    
+        StopAllCoroutines();
         StartCoroutine(DestroyAdThenShowAd());            
     }
 

@@ -98,6 +98,11 @@ namespace UnityEngine
             Engine.routines.Add(started);
             Engine.Step(started);
         }
+
+        public void StopAllCoroutines ()
+        {
+            Engine.routines.RemoveAll(routine => routine.owner == this);
+        }
     }
 
     public class Transform

@@ -286,6 +286,13 @@ public class ScriptTests
         Engine.Run(0.1f);
         GameObject copy = Assert.Single(GameObject.FindGameObjectsWithTag("Admob"));
         Assert.Equal(new Vector3(1, 2, 3), copy.transform.position);
+
+        // Pressed twice within one second, the button still leaves only one ad.
+        spawner.Button_AdmobSpawn();
+        Engine.Run(0.5f);
+        spawner.Button_AdmobSpawn();
+        Engine.Run(1.5f);
+        Assert.Single(GameObject.FindGameObjectsWithTag("Admob"));
     }
 
     [Theory]
