@@ -19,16 +19,16 @@ public class AdmobSpawn : MonoBehaviour
     IEnumerator DestroyAdThenShowAd()
     {  
 
-        GameObject[] c1_visual = GameObject.FindGameObjectsWithTag("Admob");
-        foreach (GameObject visualobject in c1_visual)
+        GameObject[] ads = GameObject.FindGameObjectsWithTag("Admob");
+        foreach (GameObject ad in ads)
         {
-            Destroy(visualobject);
+            Destroy(ad);
         }
 
         // The one second wait lets the destroyed objects go before the new one appears.
         yield return new WaitForSeconds(1f);   
 
-        var instance = Instantiate(spawn_Admob,transform.position,Quaternion.identity) as GameObject;                
+        Instantiate(spawn_Admob,transform.position,Quaternion.identity);                
     }
 
     void Start () 
