@@ -7,10 +7,6 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class Manager_Vungle : MonoBehaviour 
 {
-    public Manager_Vungle() 
-    {
-    }
-
 	void Start () 
 	  {
          Vungle.init("VUNGLE_ANDROID_APP_ID","VUNGLE_IOS_APP_ID","Test_Windows");
